@@ -4,6 +4,8 @@
  * services. AddConsoleTarget is separate and adds a colored console target, per-level color rules
  * and an aligned formatter.
  */
+using System.Collections.Generic;
+using System.Linq;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Lantenix.Common.ExtensionMethods;
@@ -17,7 +19,8 @@ namespace Lantenix.Common.Logging.NetCore
 		{
 			return builder.With(()=>
 			{
-				builder.Services.AddSingleton<ILoggerProvider, LoggerAdapterProvider>();
+				builder.Services.AddSingleton<ILoggerProvider, LoggerAdapterProvider>()
+					.AddSingleton<IReadOnlyCollection<ILoggerAdapterStrategy>>(provider => provider.GetServices<ILoggerAdapterStrategy>().ToArray());
 			});
 		}
 

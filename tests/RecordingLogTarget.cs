@@ -1,0 +1,30 @@
+/*
+ * Keeps the entries it is handed, without reading them.
+ */
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Threading;
+using Lantenix.Common.Logging;
+
+namespace Lantenix.Common.Logging.NetCore.Tests
+{
+	public class RecordingLogTarget : ILogTarget
+	{
+		private readonly ConcurrentQueue<LogEntry> _entries = new ConcurrentQueue<LogEntry>();
+
+		public LogEntry[] WaitFor(int count)
+		{
+			SpinWait.SpinUntil(() => _entries.Count >= count, 5000);
+			return _entries.ToArray();
+		}
+
+		#region ILogTarget Members
+
+		public void Write(LogEntry entry)
+		{
+			_entries.Enqueue(entry);
+		}
+
+		#endregion
+	}
+}
