@@ -2,9 +2,7 @@
  * Keeps the entries it is handed, without reading them.
  */
 using System.Collections.Concurrent;
-using System.Linq;
 using System.Threading;
-using Lantenix.Common.Logging;
 
 namespace Lantenix.Common.Logging.NetCore.Tests
 {
