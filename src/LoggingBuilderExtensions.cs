@@ -4,7 +4,6 @@
  * services. AddConsoleTarget is separate and adds a colored console target, per-level color rules
  * and an aligned formatter.
  */
-using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
@@ -19,8 +18,11 @@ namespace Lantenix.Common.Logging.NetCore
 		{
 			return builder.With(()=>
 			{
-				builder.Services.AddSingleton<ILoggerProvider, LoggerAdapterProvider>()
-					.AddSingleton<IReadOnlyCollection<ILoggerAdapterStrategy>>(provider => provider.GetServices<ILoggerAdapterStrategy>().ToArray());
+				// The provider is a singleton outside any scope, so it takes DefaultLog where one is
+				// registered instead of the scoped ILog.
+				builder.Services.AddSingleton<ILoggerProvider>(provider => new LoggerAdapterProvider(
+					log: provider.GetService<DefaultLog>() ?? provider.GetRequiredService<ILog>(),
+					loggerAdapterStrategies: provider.GetServices<ILoggerAdapterStrategy>().ToArray()));
 			});
 		}
 

@@ -16,7 +16,7 @@ namespace Lantenix.Common.Logging.NetCore.Tests
 
 		private IServiceProvider Build(Action<ILoggingBuilder> configure)
 		{
-			return new ServiceCollection().AddSingleton<ILogTarget>(_target).AddLogging(configure).BuildServiceProvider();
+			return new ServiceCollection().AddSingleton<ILogTarget>(_target).AddLogging(configure).BuildServiceProvider(validateScopes: true);
 		}
 
 		private string[] MessagesOf(IServiceProvider provider, params string[] categories)
@@ -80,7 +80,7 @@ namespace Lantenix.Common.Logging.NetCore.Tests
 		[Fact]
 		public void ConsoleTargetWritesOneColoredLine()
 		{
-			var log = Build(builder => builder.AddConsoleTarget().Services.AddDefaultLog("App")).GetRequiredService<ILog>().For(this);
+			var log = Build(builder => builder.AddConsoleTarget().Services.AddDefaultLog("App")).CreateScope().ServiceProvider.GetRequiredService<ILog>().For(this);
 			var output = new StringWriter();
 			var console = Console.Out;
 			Console.SetOut(output);
